@@ -167,9 +167,9 @@ internal sealed class GrpcGalaxyRepositoryClientTransport : IGalaxyRepositoryCli
         return exception.StatusCode switch
         {
             StatusCode.Unauthenticated =>
-                new MxGatewayAuthenticationException(exception.Status.Detail, inner: exception),
+                new MxGatewayAuthenticationException(exception.Status.Detail, innerException: exception),
             StatusCode.PermissionDenied =>
-                new MxGatewayAuthorizationException(exception.Status.Detail, inner: exception),
+                new MxGatewayAuthorizationException(exception.Status.Detail, innerException: exception),
             _ =>
                 new MxGatewayException(exception.Status.Detail, exception)
         };

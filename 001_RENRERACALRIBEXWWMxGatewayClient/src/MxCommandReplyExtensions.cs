@@ -9,15 +9,15 @@ namespace RENRERA.CALRIBEX.WW.MxGateway.Client;
 public static class MxCommandReplyExtensions
 {
     /// <summary>
-    /// Returns the reply unchanged for ProtocolOk or PartialSuccess. A reply with no protocol
-    /// status counts as ProtocolUnspecified and throws.
+    /// Returns the reply unchanged for Ok or MxaccessFailure (the gateway exchange itself worked).
+    /// A reply with no protocol status counts as Unspecified and throws.
     /// </summary>
     public static MxCommandReply EnsureProtocolSuccess(this MxCommandReply reply)
     {
         ArgumentNullException.ThrowIfNull(reply);
 
-        var protocolStatus = reply.ProtocolStatus?.Code ?? ProtocolStatusCode.ProtocolUnspecified;
-        if (protocolStatus is ProtocolStatusCode.ProtocolOk or ProtocolStatusCode.PartialSuccess)
+        var protocolStatus = reply.ProtocolStatus?.Code ?? ProtocolStatusCode.Unspecified;
+        if (protocolStatus is ProtocolStatusCode.Ok or ProtocolStatusCode.MxaccessFailure)
         {
             return reply;
         }
@@ -29,8 +29,8 @@ public static class MxCommandReplyExtensions
     {
         ArgumentNullException.ThrowIfNull(reply);
 
-        // PartialSuccess passes EnsureProtocolSuccess but counts as a failure here.
-        var hasProtocolFailure = reply.ProtocolStatus?.Code == ProtocolStatusCode.PartialSuccess;
+        // MxaccessFailure passes EnsureProtocolSuccess but counts as a failure here.
+        var hasProtocolFailure = reply.ProtocolStatus?.Code == ProtocolStatusCode.MxaccessFailure;
         // Negative HRESULTs are failures; a reply without an HRESULT passes this check.
         var hasHresultFailure = reply.HasHresult && reply.Hresult < 0;
         // One unsuccessful entry fails the whole reply; an empty list passes.
@@ -50,11 +50,11 @@ public static class MxCommandReplyExtensions
         var hResult = reply.HasHresult ? reply.Hresult : (int?)null;
         var statuses = reply.Statuses.ToArray();
 
-        // Session and worker codes get their own subtypes. Every other code, ProtocolUnspecified
-        // included, becomes a plain command exception.
+        // Session and worker codes get their own subtypes. Every other code, Unspecified included,
+        // becomes a plain command exception.
         return code switch
         {
-            ProtocolStatusCode.ProtocolSessionInvalid or ProtocolStatusCode.ProtocolSessionBusy =>
+            ProtocolStatusCode.SessionNotFound or ProtocolStatusCode.SessionNotReady =>
                 new MxGatewaySessionException(
                     message,
                     reply.SessionId,
@@ -62,7 +62,7 @@ public static class MxCommandReplyExtensions
                     reply.ProtocolStatus,
                     hResult,
                     statuses),
-            ProtocolStatusCode.ProtocolWorkerUnavailable =>
+            ProtocolStatusCode.WorkerUnavailable =>
                 new MxGatewayWorkerException(
                     message,
                     reply.SessionId,

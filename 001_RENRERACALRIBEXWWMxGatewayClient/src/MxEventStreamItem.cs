@@ -15,8 +15,8 @@ public sealed class MxEventStreamItem
     /// </summary>
     private MxEventStreamItem(
         MxEvent gatewayEvent,
-        ReplayGap replayGap,
-        StreamAttached streamAttached)
+        ReplayGap? replayGap,
+        StreamAttached? streamAttached)
     {
         Event = gatewayEvent;
         ReplayGap = replayGap;
@@ -38,7 +38,7 @@ public sealed class MxEventStreamItem
     /// <see cref="Contracts.Proto.ReplayGap.FirstAvailable"/> /
     /// <see cref="Contracts.Proto.ReplayGap.Latest"/> to align position.
     /// </summary>
-    public ReplayGap ReplayGap
+    public ReplayGap? ReplayGap
     {
         get;
     }
@@ -56,7 +56,7 @@ public sealed class MxEventStreamItem
     /// <see cref="Contracts.Proto.StreamAttachOrigin.Fresh"/> zero out their last-seen
     /// counter because the upcoming runtime sequences restart at 1.
     /// </summary>
-    public StreamAttached StreamAttached
+    public StreamAttached? StreamAttached
     {
         get;
     }

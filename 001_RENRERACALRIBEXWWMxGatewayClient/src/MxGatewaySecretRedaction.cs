@@ -105,7 +105,7 @@ internal static class MxGatewaySecretRedaction
     /// message, protocol status, and status proxies have been redacted — or
     /// <paramref name="ex"/> itself unchanged if nothing in it contained a secret.
     /// </summary>
-    internal static MxGatewayException Redacted(MxGatewayException ex, params string[] secrets)
+    internal static MxGatewayException Redacted(this MxGatewayException ex, params string[] secrets)
     {
         ArgumentNullException.ThrowIfNull(ex);
         var message = Redact(ex.Message, secrets)!;

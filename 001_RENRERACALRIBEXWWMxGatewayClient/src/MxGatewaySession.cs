@@ -943,7 +943,7 @@ public sealed class MxGatewaySession : IAsyncDisposable
         return InvokeCommandAsync(
             new MxCommand
             {
-                Kind = MxCommandKind.ArchestrAUserToId,
+                Kind = MxCommandKind.ArchestraUserToId,
                 ArchestraUserToId = new ArchestrAUserToIdCommand
                 {
                     ServerHandle = serverHandle,

@@ -14,7 +14,7 @@ public static class MxValueExtensions
     public static MxValue ToMxValue(this bool value) =>
         new()
         {
-            DataType = MxDataType.Bool,
+            DataType = MxDataType.Boolean,
             VariantType = "VT_BOOL",
             BoolValue = value,
         };
@@ -22,7 +22,7 @@ public static class MxValueExtensions
     public static MxValue ToMxValue(this int value) =>
         new()
         {
-            DataType = MxDataType.Int32,
+            DataType = MxDataType.Integer,
             VariantType = "VT_I4",
             Int32Value = value,
         };
@@ -30,7 +30,7 @@ public static class MxValueExtensions
     public static MxValue ToMxValue(this long value) =>
         new()
         {
-            DataType = MxDataType.Int32,
+            DataType = MxDataType.Integer,
             VariantType = "VT_I8",
             Int64Value = value,
         };
@@ -90,9 +90,9 @@ public static class MxValueExtensions
         ArgumentNullException.ThrowIfNull(values);
         var array = new BoolArray();
         array.Values.Add(values);
-        return CreateArrayValue(MxDataType.Bool, "VT_ARRAY|VT_BOOL", values.Count, new MxArray
+        return CreateArrayValue(MxDataType.Boolean, "VT_ARRAY|VT_BOOL", values.Count, new MxArray
         {
-            ElementDataType = MxDataType.Bool,
+            ElementDataType = MxDataType.Boolean,
             VariantType = "VT_ARRAY|VT_BOOL",
             BoolValues = array,
         });
@@ -103,9 +103,9 @@ public static class MxValueExtensions
         ArgumentNullException.ThrowIfNull(values);
         var array = new Int32Array();
         array.Values.Add(values);
-        return CreateArrayValue(MxDataType.Int32, "VT_ARRAY|VT_I4", values.Count, new MxArray
+        return CreateArrayValue(MxDataType.Integer, "VT_ARRAY|VT_I4", values.Count, new MxArray
         {
-            ElementDataType = MxDataType.Int32,
+            ElementDataType = MxDataType.Integer,
             VariantType = "VT_ARRAY|VT_I4",
             Int32Values = array,
         });
@@ -116,9 +116,9 @@ public static class MxValueExtensions
         ArgumentNullException.ThrowIfNull(values);
         var array = new Int64Array();
         array.Values.Add(values);
-        return CreateArrayValue(MxDataType.Int32, "VT_ARRAY|VT_I8", values.Count, new MxArray
+        return CreateArrayValue(MxDataType.Integer, "VT_ARRAY|VT_I8", values.Count, new MxArray
         {
-            ElementDataType = MxDataType.Int32,
+            ElementDataType = MxDataType.Integer,
             VariantType = "VT_ARRAY|VT_I8",
             Int64Values = array,
         });
@@ -252,7 +252,7 @@ public static class MxValueExtensions
         ArgumentNullException.ThrowIfNull(value);
         return new MxValue
         {
-            DataType = MxDataType.Raw,
+            DataType = MxDataType.Unknown,
             VariantType = variantType,
             RawDiagnostic = rawDiagnostic,
             RawDataType = rawDataType,
