@@ -1,4 +1,5 @@
 // Stand-in for the MxGateway service: the sessions, tag values and alarms it holds in memory.
+using System.Text.Json;
 using System.Threading.Channels;
 using Google.Protobuf.WellKnownTypes;
 using Grpc.Core;
@@ -14,11 +15,13 @@ public sealed class GatewayState
 
     private readonly Dictionary<string, StandInSession> _sessions = [];
     private readonly List<Channel<AlarmFeedMessage>> _alarmFeeds = [];
+    private DateTime _modelWrittenAt;
 
     public GatewayState(StandInSettings settings, PlantModel model)
     {
         Settings = settings;
         Model = model;
+        _modelWrittenAt = File.GetLastWriteTimeUtc(settings.PlantModelPath);
         var loaded = Timestamp.FromDateTime(DateTime.UtcNow);
         foreach (var (address, value) in model.Tags())
         {
@@ -44,11 +47,38 @@ public sealed class GatewayState
 
     public StandInSettings Settings { get; }
 
-    public PlantModel Model { get; set; }
+    public PlantModel Model { get; private set; }
+
+    /// <summary>False while the plant model file, rewritten, can't be read.</summary>
+    public bool ModelLoaded { get; private set; } = true;
 
     public Dictionary<string, TagValue> Tags { get; } = new(StringComparer.OrdinalIgnoreCase);
 
     public List<ActiveAlarmSnapshot> Alarms { get; }
+
+    /// <summary>The plant model, read again when its file has been rewritten since.</summary>
+    public PlantModel CurrentModel()
+    {
+        lock (Gate)
+        {
+            var writtenAt = File.GetLastWriteTimeUtc(Settings.PlantModelPath);
+            if (writtenAt != _modelWrittenAt)
+            {
+                try
+                {
+                    Model = PlantModel.Load(Settings.PlantModelPath);
+                    ModelLoaded = true;
+                    _modelWrittenAt = writtenAt;
+                }
+                catch (Exception exception) when (exception is IOException or JsonException or InvalidDataException)
+                {
+                    ModelLoaded = false;
+                }
+            }
+
+            return Model;
+        }
+    }
 
     public StandInSession Open()
     {

@@ -7,7 +7,8 @@ public static class StandInHost
 {
     /// <summary>
     /// Settings come from the command line or the environment: ApiKey (required), PlantModel (a
-    /// JSON file; the sample beside the program by default), EventBufferCapacity, HeartbeatInterval.
+    /// JSON file; the sample beside the program by default), EventBufferCapacity, HeartbeatInterval,
+    /// MaxPageSize (the most plant-model objects in one page).
     /// </summary>
     public static WebApplication Build(string[] args)
     {
@@ -19,7 +20,8 @@ public static class StandInHost
                 : throw new InvalidOperationException("The stand-in needs an ApiKey setting."),
             configuration["PlantModel"] ?? Path.Combine(AppContext.BaseDirectory, "plant-model.json"),
             configuration.GetValue("EventBufferCapacity", 1000),
-            configuration.GetValue("HeartbeatInterval", TimeSpan.FromSeconds(5)));
+            configuration.GetValue("HeartbeatInterval", TimeSpan.FromSeconds(5)),
+            configuration.GetValue("MaxPageSize", 1000));
 
         builder.WebHost.ConfigureKestrel(kestrel =>
             kestrel.ConfigureEndpointDefaults(endpoint => endpoint.Protocols = HttpProtocols.Http2));
@@ -29,6 +31,7 @@ public static class StandInHost
 
         var app = builder.Build();
         app.MapGrpcService<MxAccessGatewayService>();
+        app.MapGrpcService<GalaxyRepositoryService>();
         return app;
     }
 }
@@ -37,4 +40,5 @@ public sealed record StandInSettings(
     string ApiKey,
     string PlantModelPath,
     int EventBufferCapacity,
-    TimeSpan HeartbeatInterval);
+    TimeSpan HeartbeatInterval,
+    int MaxPageSize);

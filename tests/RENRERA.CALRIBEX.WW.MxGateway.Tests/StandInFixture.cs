@@ -27,6 +27,7 @@ public sealed class StandInFixture : IAsyncLifetime
             "--PlantModel", PlantModelPath,
             "--EventBufferCapacity", "8",
             "--HeartbeatInterval", "00:00:00.200",
+            "--MaxPageSize", "2",
             "--Logging:LogLevel:Default", "Warning"
         ]);
         await _app.StartAsync();
