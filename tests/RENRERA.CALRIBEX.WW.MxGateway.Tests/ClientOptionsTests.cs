@@ -31,6 +31,25 @@ public sealed class ClientOptionsTests
         Assert.Throws<ArgumentException>(() => GalaxyRepositoryClient.Create(options));
     }
 
+    [Fact]
+    public void TheConnectionHonoursTheTlsAndTimeoutSettings()
+    {
+        var plain = GalaxyRepositoryClient.CreateHttpHandlerForTests(new MxGatewayClientOptions
+        {
+            Endpoint = Valid.Endpoint, ApiKey = "key", UseTls = false, ConnectTimeout = TimeSpan.FromSeconds(3)
+        });
+        var trusting = GalaxyRepositoryClient.CreateHttpHandlerForTests(new MxGatewayClientOptions
+        {
+            Endpoint = Valid.Endpoint, ApiKey = "key", ServerNameOverride = "gateway.local", RequireCertificateValidation = false
+        });
+
+        Assert.Equal(TimeSpan.FromSeconds(3), plain.ConnectTimeout);
+        Assert.Null(plain.SslOptions.RemoteCertificateValidationCallback);
+        Assert.Equal("gateway.local", trusting.SslOptions.TargetHost);
+        Assert.True(trusting.SslOptions.RemoteCertificateValidationCallback!(this, null, null, System.Net.Security.SslPolicyErrors.RemoteCertificateChainErrors));
+        Assert.Null(GalaxyRepositoryClient.CreateHttpHandlerForTests(Valid).SslOptions.RemoteCertificateValidationCallback);
+    }
+
     [Theory]
     [InlineData(0, 100, 1000, 1000)]
     [InlineData(3, 200, 1000, 4 * 1000 + 200 + 400 + 800)]

@@ -205,6 +205,18 @@ public sealed class SessionJobTests(StandInFixture gateway) : IAsyncLifetime
     }
 
     [Fact]
+    public async Task AReplyOverTheMessageSizeIsRefused()
+    {
+        var options = gateway.Options();
+        await using var client = MxGatewayClient.Create(new MxGatewayClientOptions
+        {
+            Endpoint = options.Endpoint, ApiKey = options.ApiKey, UseTls = false, MaxGrpcMessageBytes = 16
+        });
+
+        await Assert.ThrowsAsync<MxGatewayResourceExhaustedException>(() => client.OpenSessionAsync());
+    }
+
+    [Fact]
     public async Task TheEventStreamOpensOnTheAttachAcknowledgement()
     {
         var server = await _session.RegisterAsync("attach");
