@@ -126,7 +126,7 @@ public sealed class GalaxyRepositoryService(GatewayState state) : GalaxyReposito
     private static string ContainedPath(PlantModel model, PlantObject plantObject)
     {
         var parent = model.Objects.FirstOrDefault(candidate => candidate.GobjectId == plantObject.Parent);
-        return parent is null || parent == plantObject ? plantObject.ContainedName : $"{ContainedPath(model, parent)}.{plantObject.ContainedName}";
+        return parent is null ? plantObject.ContainedName : $"{ContainedPath(model, parent)}.{plantObject.ContainedName}";
     }
 
     /// <summary>Pages hold page_size objects, capped by MaxPageSize; the token is the next offset, encoded.</summary>
