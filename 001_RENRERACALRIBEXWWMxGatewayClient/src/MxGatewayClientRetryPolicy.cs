@@ -41,14 +41,18 @@ internal static class MxGatewayClientRetryPolicy
             .Build();
     }
 
+    /// <summary>Time for the attempts to start, beyond their timeouts and delays.</summary>
+    private static readonly TimeSpan StartSlack = TimeSpan.FromSeconds(1);
+
     /// <summary>
-    /// Covers every attempt's timeout and the delays between them: with three retries and a
-    /// 200 ms delay, four timeouts plus 200 + 400 + 800 ms.
+    /// Covers every attempt's timeout, the delays between them and <see cref="StartSlack"/>, since
+    /// each attempt's deadline is set when it starts: with three retries and a 200 ms delay, four
+    /// timeouts plus 200 + 400 + 800 ms plus one second. The last attempt keeps its full timeout.
     /// </summary>
     public static TimeSpan ComputeOverallBudget(MxGatewayClientRetryOptions retry, TimeSpan perCallTimeout)
     {
         ArgumentNullException.ThrowIfNull(retry);
-        var budget = perCallTimeout * (retry.MaxRetries + 1);
+        var budget = perCallTimeout * (retry.MaxRetries + 1) + StartSlack;
         for (var attempt = 0; attempt < retry.MaxRetries; attempt++)
         {
             budget += retry.InitialDelay * Math.Pow(2, attempt);

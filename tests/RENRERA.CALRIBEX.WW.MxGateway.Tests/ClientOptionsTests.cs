@@ -51,8 +51,8 @@ public sealed class ClientOptionsTests
     }
 
     [Theory]
-    [InlineData(0, 100, 1000, 1000)]
-    [InlineData(3, 200, 1000, 4 * 1000 + 200 + 400 + 800)]
+    [InlineData(0, 100, 1000, 1000 + 1000)]
+    [InlineData(3, 200, 1000, 4 * 1000 + 200 + 400 + 800 + 1000)]
     public void TheOverallBudgetCoversEveryAttemptAndDelay(int retries, int delayMs, int timeoutMs, int budgetMs)
     {
         var retry = new MxGatewayClientRetryOptions { MaxRetries = retries, InitialDelay = TimeSpan.FromMilliseconds(delayMs) };

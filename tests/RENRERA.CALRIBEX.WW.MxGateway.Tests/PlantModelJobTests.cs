@@ -121,6 +121,28 @@ public sealed class PlantModelJobTests(StandInFixture gateway) : IAsyncLifetime
     }
 
     [Fact]
+    public async Task AnUnansweredReadEndsInItsDeadlineWithinTheOverallBudget()
+    {
+        using var silent = new TcpListener(IPAddress.Loopback, 0);
+        silent.Start();
+        var options = new MxGatewayClientOptions
+        {
+            Endpoint = new Uri($"http://127.0.0.1:{((IPEndPoint)silent.LocalEndpoint).Port}"),
+            ApiKey = StandInFixture.ApiKey,
+            UseTls = false,
+            DefaultCallTimeout = TimeSpan.FromMilliseconds(400),
+            Retry = new MxGatewayClientRetryOptions { MaxRetries = 1, InitialDelay = TimeSpan.FromMilliseconds(50) }
+        };
+        await using var client = GalaxyRepositoryClient.Create(options);
+        var clock = Stopwatch.StartNew();
+
+        var failure = await Assert.ThrowsAsync<MxGatewayException>(() => client.TestConnectionAsync());
+
+        Assert.Equal(StatusCode.DeadlineExceeded, Assert.IsType<RpcException>(failure.InnerException).StatusCode);
+        Assert.InRange(clock.Elapsed, 2 * options.DefaultCallTimeout, MxGatewayClientRetryPolicy.ComputeOverallBudget(options.Retry, options.DefaultCallTimeout));
+    }
+
+    [Fact]
     public async Task AFailureThatIsNotTransientIsNotRetried()
     {
         var counter = new RetryCounter();
