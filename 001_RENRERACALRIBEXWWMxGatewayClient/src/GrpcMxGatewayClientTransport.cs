@@ -7,7 +7,7 @@ namespace RENRERA.CALRIBEX.WW.MxGateway.Client;
 /// <summary>Wraps the generated mxaccess_gateway.v1.MxAccessGateway client.</summary>
 /// <remarks>
 /// Pure transport: every RpcException goes through <see cref="GrpcStatusMapper"/>. Session
-/// calls (CloseSession, Invoke, StreamEvents) map NotFound and FailedPrecondition to
+/// calls (CloseSession, Invoke, StreamEvents, QueryActiveAlarms) map NotFound and FailedPrecondition to
 /// <see cref="MxGatewaySessionException"/>; the others do not name a session.
 /// </remarks>
 internal sealed class GrpcMxGatewayClientTransport : IMxGatewayClientTransport
@@ -42,7 +42,7 @@ internal sealed class GrpcMxGatewayClientTransport : IMxGatewayClientTransport
     public IAsyncEnumerable<ActiveAlarmSnapshot> QueryActiveAlarmsAsync(
         QueryActiveAlarmsRequest request,
         CallOptions callOptions) =>
-        ReadStreamAsync(() => RawClient.QueryActiveAlarms(request, callOptions), callOptions, sessionScoped: false);
+        ReadStreamAsync(() => RawClient.QueryActiveAlarms(request, callOptions), callOptions, sessionScoped: true);
 
     public IAsyncEnumerable<AlarmFeedMessage> StreamAlarmsAsync(StreamAlarmsRequest request, CallOptions callOptions) =>
         ReadStreamAsync(() => RawClient.StreamAlarms(request, callOptions), callOptions, sessionScoped: false);

@@ -306,4 +306,9 @@ public sealed class SessionJobTests(StandInFixture gateway) : IAsyncLifetime
         Assert.Equal(AlarmTransitionKind.Acknowledge, feed.Current.Transition.TransitionKind);
         Assert.Equal("seen", feed.Current.Transition.OperatorComment);
     }
+
+    [Fact]
+    public async Task AnAlarmQueryNamingAnUnknownSessionIsASessionFailure() =>
+        await Assert.ThrowsAsync<MxGatewaySessionException>(() =>
+            _client.QueryActiveAlarmsAsync(new QueryActiveAlarmsRequest { SessionId = "no-such-session" }).ToListAsync().AsTask());
 }
