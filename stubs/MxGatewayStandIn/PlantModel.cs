@@ -28,7 +28,10 @@ public sealed record PlantModel
         Objects.SelectMany(plantObject => plantObject.Attributes.Select(attribute =>
             ($"{plantObject.TagName}.{attribute.Name}", ToMxValue(attribute.Value))));
 
-    /// <summary>JSON booleans, numbers, strings and arrays of one of them become MXAccess values.</summary>
+    /// <summary>
+    /// JSON booleans, numbers, strings and arrays of one of them become MXAccess values; an array
+    /// of numbers with a fractional one among them is an array of Double.
+    /// </summary>
     public static MxValue ToMxValue(JsonElement value)
     {
         switch (value.ValueKind)
@@ -43,7 +46,12 @@ public sealed record PlantModel
                 return new MxValue { DataType = MxDataType.String, VariantType = "VT_BSTR", StringValue = value.GetString() };
             case JsonValueKind.Array:
                 var elements = value.EnumerateArray().Select(ToMxValue).ToArray();
-                var array = new MxArray { ElementDataType = elements.FirstOrDefault()?.DataType ?? MxDataType.Unknown };
+                var array = new MxArray
+                {
+                    ElementDataType = elements.Any(element => element.DataType == MxDataType.Double)
+                        ? MxDataType.Double
+                        : elements.FirstOrDefault()?.DataType ?? MxDataType.Unknown
+                };
                 array.Dimensions.Add((uint)elements.Length);
                 switch (array.ElementDataType)
                 {
@@ -54,7 +62,7 @@ public sealed record PlantModel
                         array.Int32Values = new Int32Array { Values = { elements.Select(element => element.Int32Value) } };
                         break;
                     case MxDataType.Double:
-                        array.DoubleValues = new DoubleArray { Values = { elements.Select(element => element.DoubleValue) } };
+                        array.DoubleValues = new DoubleArray { Values = { value.EnumerateArray().Select(element => element.GetDouble()) } };
                         break;
                     default:
                         array.StringValues = new StringArray { Values = { elements.Select(element => element.StringValue) } };
