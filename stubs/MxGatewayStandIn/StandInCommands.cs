@@ -25,12 +25,12 @@ public sealed class StandInCommands(GatewayState state, StandInSession session)
 
         try
         {
-            if (!Run(command, reply))
+            if (command.PayloadCase.ToString() != command.Kind.ToString() || !Run(command, reply))
             {
                 reply.ProtocolStatus = new ProtocolStatus
                 {
                     Code = ProtocolStatusCode.InvalidRequest,
-                    Message = $"The stand-in does not serve {command.Kind}."
+                    Message = $"The stand-in does not serve {command.Kind} with a {command.PayloadCase} payload."
                 };
             }
         }
@@ -286,8 +286,15 @@ public sealed class StandInCommands(GatewayState state, StandInSession session)
                 throw new Refusal($"Index {element.Index} is outside the {values.Count} elements of '{tag}'.");
             }
 
-            values[(int)element.Index] = MxValue.Descriptor.Oneofs[0].Accessor.GetCaseFieldDescriptor(element.Value)
-                .Accessor.GetValue(element.Value);
+            var elementValue = element.Value is null
+                ? null
+                : MxValue.Descriptor.Oneofs[0].Accessor.GetCaseFieldDescriptor(element.Value)?.Accessor.GetValue(element.Value);
+            if (elementValue?.GetType() != values.GetType().GetGenericArguments()[0])
+            {
+                throw new Refusal($"Element {element.Index} of the write to '{tag}' holds no {sparse.ElementDataType} value.");
+            }
+
+            values[(int)element.Index] = elementValue;
         }
 
         return result;
