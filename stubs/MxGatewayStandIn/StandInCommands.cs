@@ -279,6 +279,7 @@ public sealed class StandInCommands(GatewayState state, StandInSession session)
         var typedArray = (IMessage)MxArray.Descriptor.Oneofs[0].Accessor.GetCaseFieldDescriptor(result.ArrayValue)
             .Accessor.GetValue(result.ArrayValue);
         var values = (IList)typedArray.Descriptor.FindFieldByName("values").Accessor.GetValue(typedArray);
+        var elementType = values.GetType().GetGenericArguments()[0];
         foreach (var element in sparse.Elements)
         {
             if (element.Index >= values.Count)
@@ -289,7 +290,7 @@ public sealed class StandInCommands(GatewayState state, StandInSession session)
             var elementValue = element.Value is null
                 ? null
                 : MxValue.Descriptor.Oneofs[0].Accessor.GetCaseFieldDescriptor(element.Value)?.Accessor.GetValue(element.Value);
-            if (elementValue?.GetType() != values.GetType().GetGenericArguments()[0])
+            if (elementValue?.GetType() != elementType)
             {
                 throw new Refusal($"Element {element.Index} of the write to '{tag}' holds no {sparse.ElementDataType} value.");
             }
