@@ -135,9 +135,8 @@ internal static class MxGatewaySecretRedaction
         var protocolStatus = RedactStatus(ex.ProtocolStatus, secrets);
         var statuses = RedactStatuses(ex.Statuses, secrets);
         // Order matters if any case derives from another: a switch arm takes the first type that
-        // matches, so a more specific type must come before its base type. Types not listed here,
-        // including MxGatewayResourceExhaustedException, fall to the base class; they lose their
-        // type, Reason, session, correlation and status data.
+        // matches, so a more specific type must come before its base type. A type not listed here
+        // falls to the base class, which keeps its session, correlation and status data.
         MxGatewayException redacted = ex switch
         {
             MxGatewaySessionException => new MxGatewaySessionException(
@@ -152,7 +151,10 @@ internal static class MxGatewaySecretRedaction
                 message, ex.SessionId, ex.CorrelationId, protocolStatus, ex.HResultCode, statuses, innerException),
             MxGatewayCommandException => new MxGatewayCommandException(
                 message, ex.SessionId, ex.CorrelationId, protocolStatus, ex.HResultCode, statuses, innerException),
-            _ => new MxGatewayException(message, innerException)
+            MxGatewayResourceExhaustedException exhausted => new MxGatewayResourceExhaustedException(
+                message, exhausted.Reason, innerException),
+            _ => new MxGatewayException(
+                message, ex.SessionId, ex.CorrelationId, protocolStatus!, ex.HResultCode, statuses, innerException)
         };
         return redacted;
     }

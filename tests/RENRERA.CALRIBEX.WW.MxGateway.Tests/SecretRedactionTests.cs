@@ -1,4 +1,5 @@
 using RENRERA.CALRIBEX.WW.MxGateway.Client;
+using RENRERA.CALRIBEX.WW.MxGateway.Contracts;
 using RENRERA.CALRIBEX.WW.MxGateway.Contracts.Proto;
 
 namespace RENRERA.CALRIBEX.WW.MxGateway.Tests;
@@ -13,6 +14,8 @@ public sealed class SecretRedactionTests
         new MxGatewayWorkerException("plain", "s1", "c1", new ProtocolStatus { Message = $"was {Secret}" }, null, []),
         new MxGatewayCommandException("plain", "s1", "c1", null, null, Statuses()),
         new MxGatewayMalformedReplyException($"{Secret}!", "s1"),
+        new MxGatewayException("plain", "s1", "c1", new ProtocolStatus { Message = Secret }, -5, Statuses()),
+        new MxGatewayResourceExhaustedException($"busy {Secret}", ResourceExhaustedReasons.SubscriberLimit),
     };
 
     private static MxStatusProxy[] Statuses() => [new MxStatusProxy { DiagnosticText = $"value '{Secret}' refused" }];
