@@ -1,4 +1,5 @@
 using Grpc.Core;
+using RENRERA.CALRIBEX.WW.MxGateway.Contracts;
 using RENRERA.CALRIBEX.WW.MxGateway.Contracts.Proto;
 
 namespace RENRERA.CALRIBEX.WW.MxGateway.Client;
@@ -47,12 +48,12 @@ public sealed class MxGatewayResourceExhaustedException : MxGatewayException
     /// (<c>event-queue-overflow</c>) or alarm-feed overflow
     /// (<c>alarm-feed-overflow</c>).</summary>
     public bool IsOverflow =>
-        Reason is "event-queue-overflow" or "alarm-feed-overflow";
+        Reason is ResourceExhaustedReasons.EventQueueOverflow or ResourceExhaustedReasons.AlarmFeedOverflow;
 
     /// <summary>True when the refusal names a subscriber/event-slot limit
     /// (<c>subscriber-limit</c>, or <c>subscriber-already-active</c>).</summary>
     public bool IsSubscriberLimit =>
-        Reason is "subscriber-limit" or "subscriber-already-active";
+        Reason is ResourceExhaustedReasons.SubscriberLimit or ResourceExhaustedReasons.SubscriberAlreadyActive;
 
     /// <summary>Reads the <c>mxgw-reason</c> trailer off a gRPC call failure, or null if absent.</summary>
     internal static string? ReadReason(RpcException exception)
@@ -61,7 +62,7 @@ public sealed class MxGatewayResourceExhaustedException : MxGatewayException
         // first match wins if the trailer is repeated.
         foreach (var entry in exception.Trailers)
         {
-            if (!entry.IsBinary && string.Equals(entry.Key, "mxgw-reason", StringComparison.OrdinalIgnoreCase))
+            if (!entry.IsBinary && string.Equals(entry.Key, ResourceExhaustedReasons.TrailerKey, StringComparison.OrdinalIgnoreCase))
             {
                 return entry.Value;
             }

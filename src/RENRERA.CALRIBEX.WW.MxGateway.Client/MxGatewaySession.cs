@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using RENRERA.CALRIBEX.WW.MxGateway.Contracts;
 using RENRERA.CALRIBEX.WW.MxGateway.Contracts.Proto;
 
 namespace RENRERA.CALRIBEX.WW.MxGateway.Client;
@@ -1109,7 +1110,7 @@ public sealed class MxGatewaySession : IAsyncDisposable
     /// Reads only the cached open-session capabilities. An empty capability list reports <c>false</c>.
     /// </remarks>
     public bool SupportsStreamAttachedAck =>
-        OpenSessionReply.Capabilities.Contains("stream-events-attached-ack");
+        OpenSessionReply.Capabilities.Contains(GatewayCapabilities.StreamEventsAttachedAck);
 
     /// <summary>
     /// Opens an event stream that requests the gateway's <c>stream_attached</c> acknowledgement.
@@ -1136,7 +1137,7 @@ public sealed class MxGatewaySession : IAsyncDisposable
         {
             throw new NotSupportedException(
                 $"The gateway for session {SessionId} does not advertise " +
-                $"'{"stream-events-attached-ack"}'; it cannot acknowledge an event-stream attach.");
+                $"'{GatewayCapabilities.StreamEventsAttachedAck}'; it cannot acknowledge an event-stream attach.");
         }
 
         // A factory is passed rather than an open stream, so OpenAsync decides when the stream
