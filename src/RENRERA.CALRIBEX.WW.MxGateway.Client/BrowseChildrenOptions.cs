@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace RENRERA.CALRIBEX.WW.MxGateway.Client;
 
-/// <summary>Per-call filters and include flags for <see cref="MxGatewaySession.BrowseChildrenAsync(int, int?, BrowseChildrenOptions?, CancellationToken)"/>.</summary>
+/// <summary>Per-call filters and include flags for <see cref="GalaxyRepositoryClient.BrowseAsync(BrowseChildrenOptions?, CancellationToken)"/>.</summary>
 public sealed class BrowseChildrenOptions
 {
     /// <summary>Glob pattern matched against <c>tag_name</c>. <c>null</c> matches every sibling.</summary>

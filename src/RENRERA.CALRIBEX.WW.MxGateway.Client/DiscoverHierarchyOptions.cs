@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace RENRERA.CALRIBEX.WW.MxGateway.Client;
 
 /// <summary>
-/// Per-call configuration for <see cref="MxGatewaySession.DiscoverHierarchyAsync"/>.
+/// Per-call configuration for <see cref="GalaxyRepositoryClient.DiscoverHierarchyAsync(DiscoverHierarchyOptions, CancellationToken)"/>.
 /// </summary>
 public sealed class DiscoverHierarchyOptions
 {

@@ -3,7 +3,7 @@ using RENRERA.CALRIBEX.WW.MxGateway.Contracts.Proto.Galaxy;
 namespace RENRERA.CALRIBEX.WW.MxGateway.Client;
 
 /// <summary>
-/// Tree-node helper for lazy Galaxy hierarchy browsing (ADR-007).
+/// Tree-node helper for lazy Galaxy hierarchy browsing.
 /// </summary>
 /// <remarks>
 /// Construction is free; the first call to <see cref="ExpandAsync"/> issues one

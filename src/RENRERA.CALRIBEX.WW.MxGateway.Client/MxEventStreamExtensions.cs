@@ -4,10 +4,10 @@ using RENRERA.CALRIBEX.WW.MxGateway.Contracts.Proto;
 namespace RENRERA.CALRIBEX.WW.MxGateway.Client;
 
 /// <summary>
-/// Helpers for consuming <c>SessionService.StreamEvents</c> directly. The returned
-/// <see cref="MxGatewaySession.StreamEvents"/> response stream emits one of three event flavours
-/// (PR 1.8): normal events, a typed <see cref="ReplayGap"/> marker, or a typed
-/// <see cref="StreamAttached"/> marker.
+/// Helpers for consuming <c>MxAccessGateway.StreamEvents</c> directly. The returned
+/// <see cref="MxGatewaySession.StreamEventsAsync(ulong, CancellationToken)"/> response stream
+/// emits one of three event flavours: normal events, a typed <see cref="ReplayGap"/> marker, or a
+/// typed <see cref="StreamAttached"/> marker.
 /// </summary>
 public static class MxEventStreamExtensions
 {

@@ -35,8 +35,8 @@ public sealed class MxEventStreamItem
     /// <summary>
     /// Typed replay-gap marker emitted by the gateway in place of a normal event when the
     /// subscriber's replay range was truncated by buffer eviction. Inspect
-    /// <see cref="Contracts.Proto.ReplayGap.FirstAvailable"/> /
-    /// <see cref="Contracts.Proto.ReplayGap.Latest"/> to align position.
+    /// <see cref="Contracts.Proto.ReplayGap.RequestedAfterSequence"/> /
+    /// <see cref="Contracts.Proto.ReplayGap.OldestAvailableSequence"/> to align position.
     /// </summary>
     public ReplayGap? ReplayGap
     {
@@ -46,7 +46,7 @@ public sealed class MxEventStreamItem
     /// <summary>True only for a typed replay-gap marker.</summary>
     public bool IsReplayGap => ReplayGap is not null;
 
-    /// <summary>True only for a control heartbeat (PR 1.8).</summary>
+    /// <summary>True only for a control heartbeat.</summary>
     public bool IsHeartbeat => Event.Heartbeat;
 
     /// <summary>

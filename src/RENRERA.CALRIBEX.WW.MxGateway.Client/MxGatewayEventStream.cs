@@ -7,8 +7,7 @@ namespace RENRERA.CALRIBEX.WW.MxGateway.Client;
 /// <c>StreamAttached</c> attach acknowledgement and a once-only read.
 /// </summary>
 /// <remarks>
-/// Obtained via <see cref="MxGatewayClient.OpenEventStreamAsync"/> and
-/// <see cref="MxGatewaySession.OpenEventStreamAsync"/>.
+/// Obtained via <see cref="MxGatewaySession.OpenEventStreamAsync"/>.
 /// </remarks>
 public sealed class MxGatewayEventStream : IAsyncDisposable
 {
