@@ -137,7 +137,7 @@ internal static class MxGatewaySecretRedaction
         // Order matters if any case derives from another: a switch arm takes the first type that
         // matches, so a more specific type must come before its base type. A type not listed here
         // falls to the base class, which keeps its session, correlation and status data.
-        MxGatewayException redacted = ex switch
+        return ex switch
         {
             MxGatewaySessionException => new MxGatewaySessionException(
                 message, ex.SessionId, ex.CorrelationId, protocolStatus, ex.HResultCode, statuses, innerException),
@@ -156,7 +156,6 @@ internal static class MxGatewaySecretRedaction
             _ => new MxGatewayException(
                 message, ex.SessionId, ex.CorrelationId, protocolStatus!, ex.HResultCode, statuses, innerException)
         };
-        return redacted;
     }
 
     private static bool ContainsSecret(string? text, string[] secrets)
