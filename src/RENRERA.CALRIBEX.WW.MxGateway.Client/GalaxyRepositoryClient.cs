@@ -400,9 +400,9 @@ public sealed class GalaxyRepositoryClient : IAsyncDisposable
     }
 
     private static HttpMessageHandler CreateHttpHandler(MxGatewayClientOptions options) =>
-        CreateHttpHandlerForTests(options);
+        CreateSocketsHttpHandler(options);
 
-    internal static SocketsHttpHandler CreateHttpHandlerForTests(MxGatewayClientOptions options)
+    internal static SocketsHttpHandler CreateSocketsHttpHandler(MxGatewayClientOptions options)
     {
         var handler = new SocketsHttpHandler
         {

@@ -37,7 +37,7 @@ public sealed class MxGatewayClient : IAsyncDisposable
             options.Endpoint!,
             new GrpcChannelOptions
             {
-                HttpHandler = GalaxyRepositoryClient.CreateHttpHandlerForTests(options),
+                HttpHandler = GalaxyRepositoryClient.CreateSocketsHttpHandler(options),
                 LoggerFactory = options.LoggerFactory,
                 MaxReceiveMessageSize = options.MaxGrpcMessageBytes,
                 MaxSendMessageSize = options.MaxGrpcMessageBytes

@@ -34,11 +34,11 @@ public sealed class ClientOptionsTests
     [Fact]
     public void TheConnectionHonoursTheTlsAndTimeoutSettings()
     {
-        var plain = GalaxyRepositoryClient.CreateHttpHandlerForTests(new MxGatewayClientOptions
+        var plain = GalaxyRepositoryClient.CreateSocketsHttpHandler(new MxGatewayClientOptions
         {
             Endpoint = Valid.Endpoint, ApiKey = "key", UseTls = false, ConnectTimeout = TimeSpan.FromSeconds(3)
         });
-        var trusting = GalaxyRepositoryClient.CreateHttpHandlerForTests(new MxGatewayClientOptions
+        var trusting = GalaxyRepositoryClient.CreateSocketsHttpHandler(new MxGatewayClientOptions
         {
             Endpoint = Valid.Endpoint, ApiKey = "key", ServerNameOverride = "gateway.local", RequireCertificateValidation = false
         });
@@ -47,7 +47,7 @@ public sealed class ClientOptionsTests
         Assert.Null(plain.SslOptions.RemoteCertificateValidationCallback);
         Assert.Equal("gateway.local", trusting.SslOptions.TargetHost);
         Assert.True(trusting.SslOptions.RemoteCertificateValidationCallback!(this, null, null, System.Net.Security.SslPolicyErrors.RemoteCertificateChainErrors));
-        Assert.Null(GalaxyRepositoryClient.CreateHttpHandlerForTests(Valid).SslOptions.RemoteCertificateValidationCallback);
+        Assert.Null(GalaxyRepositoryClient.CreateSocketsHttpHandler(Valid).SslOptions.RemoteCertificateValidationCallback);
     }
 
     [Theory]
